@@ -515,9 +515,7 @@ public class folowCarre : MonoBehaviour
     /// </summary>
     private float CalculeDistance(Transform _playerPosition, Vector3 _MousePosition)
     {
-        float distance;
-        distance = Mathf.Abs((Mathf.Sqrt((Mathf.Pow(_playerPosition.position.x - _MousePosition.x, 2)) + (Mathf.Pow(_playerPosition.position.y - _MousePosition.y, 2)))));
-        return distance;
+        return Mathf.Sqrt(Mathf.Pow(_playerPosition.position.x - _MousePosition.x, 2) + Mathf.Pow(_playerPosition.position.y - _MousePosition.y, 2));
     }
 
     /// <summary>

@@ -75,11 +75,6 @@ namespace UnityEngine
             return (int)Math.Round(f, MidpointRounding.ToEven);
         }
 
-        public static float Abs(float f)
-        {
-            return Math.Abs(f);
-        }
-
         public static float Sqrt(float f)
         {
             return (float)Math.Sqrt(f);
